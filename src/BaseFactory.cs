@@ -5,14 +5,6 @@ using System.Collections;
 
 
 /// <summary>
-/// Implemented by whoever asks for an instant pop; called once the pop animation has nearly
-/// finished.
-/// </summary>
-public interface ISpecialEffectCallback {
-	void doAfterInstantPop();
-}
-
-/// <summary>
 /// Root of the game scene: builds the column, bomb and effect factories as children, holds shared
 /// sprites and animations, and runs timed power-ups each frame.
 /// </summary>

@@ -432,40 +432,6 @@ public class ConfigurableMultiColumnPattern : IPatternDelegate {
 	}
 }
 
-//AddObjectPattern , SimpleDoublePattern2 OR 3
-//오직 비눗방울을 추가하기만 하는 곡, 레벨 1의 컨셉 
-public class PianoPattern: IPatternDelegate {
-	private const float gap = 0.3f;
-
-	ITapPatternHelper[] pointers;
-	
-	//생성자 
-	public PianoPattern(BaseFactory baseFactory, ColumnFactory[] columnFactory, Options options) : base( baseFactory, columnFactory, options ) {
-
-        pointers = new ITapPatternHelper[columnFactory.Length];
-	}
-	
-	//해당 pointer가 화면밖이면 sprite factory로 부터 SimpleObject를 생성해서 추가한다. 
-	public override void Update( float deltaT ) {
-		if(patternFinished)
-			return;
-	
-		float gap = getGap();
-		
-		for( int col = 0 ; col < pointers.Length ; col ++ ) {
-			if( pointers[col] == null || pointers[col].isObjectOnScreen() ) {
-				pointers[col] = columnFactory[col].createSimpleObject( gap );	
-			}
-		}
-	}
-	
-	//terminate를 시키면 Update()가 호출되지 않는다. 
-	public override bool terminateNow() {
-		patternFinished = true ; 
-		return true ;
-	}
-}
-
 public class RandomSimplePattern: IPatternDelegate {
 	const float gap = 0.3f ; 
 	
@@ -669,66 +635,6 @@ public class RandomMixPattern: IPatternDelegate {
 	}
 }
 
-//FrenzyPattern 
-public class FrenzyPattern: IPatternDelegate {
-	const float gap = 0.4f ; 
-	
-	ITapPatternHelper[] pointers ;
-	
-	float timePassed ;	
-	
-	float time ; 
-	
-	public FrenzyPattern(BaseFactory baseFactory, ColumnFactory[] columnFactory, Options options) : base(baseFactory, columnFactory, options) {
-		this.time = options.getValFloat(Options.SET_TIME, 60);
-		// This fixed speed replaces anything set in col_speed.
-		this.columnSpeed = new float[] { -0.8f, -0.8f, -0.8f, -0.8f} ;
-		pointers = new ITapPatternHelper[columnFactory.Length];
-	}
-	
-	public override void Update( float deltaT ) {
-		if( patternFinished ){
-			return ;
-		}
-		
-		timePassed += deltaT ; 
-		
-		// This pattern ends the moment its time runs out, without waiting for bubbles in play.
-		if( timePassed > time ) {
-				patternFinished = true ;
-		} else {
-			for(int i = 0 ; i < pointers.Length; i ++) {
-				if( pointers[i] == null || pointers[i].isObjectOnScreen() ) {
-					int random = FuncUtil.GetRandomInt(0,5);
-					float gap = getGap();
-					switch( random ) {
-						case 0:
-							pointers[i] = columnFactory[i].createSimpleObject(gap);
-							break;
-						case 1:
-							pointers[i] = columnFactory[i].createLongSwipeObject(gap);
-							break;
-						case 2:
-							pointers[i] = columnFactory[i].createMultiTapObject(gap, 0);
-							break;
-						case 3:
-							pointers[i] = columnFactory[i].createMultiTapObject(gap, 1);
-							break;
-						case 4:
-							pointers[i] = columnFactory[i].createSplitObject(gap, true);
-							break;
-					}
-				}
-			}
-		}
-	}
-	
-	public override bool terminateNow() {
-		patternFinished = true ;
-		return true;
-	}
-}
-
 public class TestPattern: IPatternDelegate {
 	const float gap = 0.4f ; 
 	
@@ -819,63 +725,5 @@ public class SplitBubblePianoPattern: IPatternDelegate {
 		patternFinished = true ; 
 		terminatePointers(pointers);
 		return true ;
-	}
-}
-
-public class ConfigurableRandomGapPattern: IPatternDelegate {
-	public const string RANDOM_NUM = "random_gap";
-	
-	ITapPatternHelper[] pointers ;
-	
-	float timePassed ;	
-	
-	float time ; 
-	
-	float rangeStart, rangeEnd;
-	
-	public ConfigurableRandomGapPattern(BaseFactory baseFactory, ColumnFactory[] columnFactory, Options options) : base(baseFactory, columnFactory, options) {
-		this.time = options.getValFloat(Options.SET_TIME, 60);
-		this.columnSpeed = new float[] { -0.8f, -0.8f, -0.8f, -0.8f} ;
-		pointers = new ITapPatternHelper[columnFactory.Length];
-		
-		float[] split = Utils.ParseCSV(options.getVal(RANDOM_NUM, "0.3:0.3"));
-		// A malformed random_gap leaves both bounds at 0, so every gap becomes 0.
-		if(split != null && split.Length == 2) {
-			this.rangeStart = split[0];
-			this.rangeEnd = split[1];
-		} else {
-			Debug.LogWarning("Incorrect parameter set as [random_gap] : " + options.getVal(RANDOM_NUM, "0.3:0.3"));
-		}
-		
-		
-	}
-	
-	public override void Update( float deltaT ) {
-		if( patternFinished ){
-			return ;
-		}
-		
-		timePassed += deltaT ; 
-		
-		if( timePassed > time ) {
-			patternFinished = true ;
-		} else {
-			for(int i = 0 ; i < pointers.Length; i ++) {
-				if( pointers[i] == null || pointers[i].isObjectOnScreen() ) {
-					float gap = this.getGapBetween(rangeStart, rangeEnd);
-					pointers[i] = columnFactory[i].createSimpleObject(gap);
-					
-				}
-			}
-		}
-	}
-	
-
-	
-	
-	public override bool terminateNow() {
-		patternFinished = true ;
-		terminatePointers(pointers);
-		return true;
 	}
 }

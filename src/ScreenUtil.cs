@@ -90,4 +90,20 @@ public class ScreenUtil {
         tf.position = position;
     }
 
+    /// <summary>
+    /// The gap, in screen heights, that puts a bubble right on top of the one before it: one object
+    /// height, 0.15 of the screen.
+    /// </summary>
+    public static float getPerfectGap() {
+        return getDefaultObjectHeightInWorldCoordinate() / getScreenHeightInWorldCoordinate();
+    }
+
+    /// <summary>
+    /// The room a column keeps above the screen for a spawned bubble, in screen heights: one object
+    /// width (half of it is above the top edge when the gap is 0).
+    /// </summary>
+    public static float getScreenGapHeight() {
+        return getDefaultObjectWidthInWorldCoordinate() / getScreenHeightInWorldCoordinate();
+    }
+
 }
