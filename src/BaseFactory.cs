@@ -143,8 +143,15 @@ public class BaseFactory : MonoBehaviour, ISpecialEffectCallback {
 
 		// Patterns stop advancing once the game is over; the darkness checks below still run so
 		// the effects get switched off.
-		if (!gameOver)
+		if (!gameOver) {
 			patternController.Update ();
+
+			// A bomb and a random item each have a 1 in rate chance a frame.
+			if (FuncUtil.GetRandomInt (0, bombRate) == 0)
+				bombMakerFactory.createBombObjects ();
+			if (FuncUtil.GetRandomInt (0, specialEffectRate) == 0)
+				specialEffectMakerFactory.createSpecialEffectObjects ();
+		}
 
 		if (currentLevel.shouldShowBlackOut(statusBar.getCurrentTimeLeft ()) && !gameOver) {
 			screenSpecialEffectMakerFactory.doDarknessEffect();

@@ -23,6 +23,7 @@ public class InGameMenuFactory : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		baseFactory = GameObject.FindGameObjectWithTag("BaseFactory").GetComponent<BaseFactory>();
+		isPause = isWantStartGame;
 	}
 
 	// Update is called once per frame

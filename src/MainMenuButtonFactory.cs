@@ -88,6 +88,8 @@ public class MainMenuButtonFactory : MonoBehaviour {
 		Application.targetFrameRate = 60;
 		Time.timeScale = 1;
 		
+		AdMob.initAdMob();
+		
 		// Analytics setup failures are swallowed so the menu still starts.
 		try
 		{

@@ -207,14 +207,15 @@ public class ObjectBombTapAction : MonoBehaviour {
 	
 	// implementing the logic after being tapped
 	void tappedHandler(object sender, EventArgs e) {
-		// Tapping only plays the animation. Nothing here scores, costs a life or destroys the
-		// bomb, which keeps moving until DURATION runs out.
+		// A tapped bomb explodes, resets the combo and costs one life, once. It is not destroyed
+		// and keeps moving until DURATION runs out.
 		if (!isPoped) {
 			
-			// just to play the explosion animation
 			isPoped = true;
 
 			bombAnimator.SetTrigger("explode");
+			baseFactory.resetComboScore();
+			baseFactory.loseLife();
 		}
 	}
 

@@ -564,9 +564,9 @@ public class SimpleAlternatingDouble: IPatternDelegate {
 		
 		if ( timeElapsed > totalTime ) {
 			// Ends when neither bubble is still above the spawn line.
-			if( (leftPointer == null || !leftPointer.isObjectOnScreen()) && (rightPointer == null || !rightPointer.isObjectOnScreen()))
+			if( (leftPointer == null || leftPointer.isObjectOnScreen()) && (rightPointer == null || rightPointer.isObjectOnScreen()))
 				patternFinished = true ;
-		} else if ( leftPointer == null || !leftPointer.isObjectOnScreen() ) {
+		} else if ( leftPointer == null || leftPointer.isObjectOnScreen() ) {
 			leftPointer = leftFactory.createSimpleObject(0);
 			// The right bubble trails the left one by a 0.1 gap, which gives the alternating pair.
 			rightPointer = rightFactory.createSimpleObject(0.1f);

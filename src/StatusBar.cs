@@ -147,6 +147,7 @@ public class StatusBar : MonoBehaviour
         PlayerPrefs.SetInt("lastest_reward", reward);
         CurrencyUtil.addCoin(reward);
         inGameMenuFactory.setRewardCount(reward);
+        AdMob.showInterstitial();
         PlayerPrefs.Save();
     }
     

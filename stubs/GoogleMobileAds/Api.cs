@@ -25,7 +25,8 @@ namespace GoogleMobileAds.Api
 
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.adUnitId = adUnitId; }
 
-		public void LoadAd(AdRequest request) { UnityPlayer.print("[ad] banner " + adUnitId + " loaded"); }
+		/// <summary>A loaded banner shows at once unless it is hidden, as the SDK does.</summary>
+		public void LoadAd(AdRequest request) { UnityPlayer.print("[ad] banner " + adUnitId + " loaded and shown"); }
 		public void Show() { UnityPlayer.print("[ad] banner " + adUnitId + " shown"); }
 		public void Hide() { UnityPlayer.print("[ad] banner " + adUnitId + " hidden"); }
 		public void Destroy() { UnityPlayer.print("[ad] banner " + adUnitId + " destroyed"); }
