@@ -69,12 +69,12 @@ public static class Play
 		return go;
 	}
 
-	public static T[] all<T>() where T : Component
+	public static T[] all<T>() where T : class
 	{
 		return UnityPlayer.objects.Select(g => g.GetComponent<T>()).Where(c => c != null).ToArray();
 	}
 
-	public static T one<T>() where T : Component { return all<T>().Single(); }
+	public static T one<T>() where T : class { return all<T>().Single(); }
 
 	public static string lastTrigger(GameObject go) { return go.GetComponent<Animator>().triggers.LastOrDefault(); }
 }
