@@ -26,6 +26,7 @@ public class GamePlayTests
 		Assert.Contains("[audio] loop ingame_0", Play.output.ToString());
 		Assert.True(statusBar.getCurrentTimeLeft() < 29.1f);
 		Assert.NotNull(Play.gui("[Pause]"));
+		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]

@@ -14,6 +14,7 @@ public class MainMenuTests
 		UnityPlayer.runSeconds(2);
 		Assert.Equal("GamePlay", UnityPlayer.sceneName);
 		Assert.True(Level.isLevelClassic());
+		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -26,6 +27,7 @@ public class MainMenuTests
 		Assert.Equal("MainMenu", UnityPlayer.sceneName);
 		UnityPlayer.runSeconds(1);
 		Assert.Equal("SurvivalMenu", UnityPlayer.sceneName);
+		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
