@@ -37,7 +37,6 @@ public class AudioFactory : MonoBehaviour {
 	}
 
 	public void playBGM(string path) {
-		bgmSource.Stop();
 		bgmSource.clip = Resources.Load(path, typeof(AudioClip)) as AudioClip;
 		bgmSource.volume = getBGMVolume() / 100f;
 		bgmSource.Play();
