@@ -19,8 +19,8 @@ public class SpecialEffectFactory : MonoBehaviour {
 		parentFactory = GetComponentInParent<BaseFactory>();
 
 		if (probabilityArray == null) {
-			// For a uniform draw in 0..1, the default gives decrease speed 30%, add life 30% and
-			// instant pop 40%. Each type owns two buckets.
+			// For a uniform draw in 0..1, the default gives bubble frenzy 25% and each of the other
+			// five types 15%. Each type owns one bucket.
 			probabilityArray = new float[] {0.15f, 0.30f, 0.45f, 0.60f, 0.75f, 1.00f};
 		}
 	}
@@ -46,13 +46,13 @@ public class SpecialEffectFactory : MonoBehaviour {
 		} else if (rand < probabilityArray[1]) {
 			createSpecialEffectObject("add_life_delegate");
 		} else if (rand < probabilityArray[2]) {
-			createSpecialEffectObject("decrease_speed");
+			createSpecialEffectObject("increase_speed");
 		} else if (rand < probabilityArray[3]) {
-			createSpecialEffectObject("add_life_delegate");
+			createSpecialEffectObject("bomb_frenzy_delegate");
 		} else if (rand < probabilityArray[4]) {
 			createSpecialEffectObject("instant_pop_delegate");
 		} else if (rand < probabilityArray[5]) {
-			createSpecialEffectObject("instant_pop_delegate");
+			createSpecialEffectObject("bubble_frenzy_delegate");
 		}
 	}
 

@@ -145,6 +145,16 @@ public class GamePlayTests
 		Assert.True(bombs);
 		Assert.NotEmpty(Play.all<SpecialEffectBase>());
 		Assert.Equal(1000, baseFactory.bombRate);
+
+		// The normal draw can make each of the six kinds, one per bucket.
+		SpecialEffectFactory factory = Play.one<SpecialEffectFactory>();
+		System.Type[] kinds = { typeof(DecreaseSpeedDelegate), typeof(IncreaseLifeDelegate), typeof(IncreaseSpeedDelegate),
+			typeof(BombFrenzyDelegate), typeof(InstantPopDelegate), typeof(BubbleFrenzyDelegate) };
+		for (int bucket = 0; bucket < 6; bucket++) {
+			factory.probabilityArray = Enumerable.Range(0, 6).Select(i => i < bucket ? -1f : 2f).ToArray();
+			factory.createSpecialEffectObjects();
+			Assert.IsType(kinds[bucket], Play.all<SpecialEffectBase>().Last().spDelegate);
+		}
 	}
 
 	[Fact]
