@@ -22,34 +22,30 @@ public class FuncUtil {
 		return min + random.NextDouble() * (max - min);
 	}
 
+	private delegate bool TryParse<T>(string text, out T value);
+
 	/// <summary>
 	/// Splits "a:b:c:d" into ints; null unless there are exactly size parts and all of them parse.
 	/// </summary>
 	public static int[] parseStringToIntByColumnSize(string s, int size) {
-		string[] split = s.Split(':');
-		if (split.Length != size) {
-			return null;
-		}
-		int[] result = new int[size];
-		for (int i = 0; i < size; i++) {
-			if (!int.TryParse(split[i], out result[i])) {
-				return null;
-			}
-		}
-		return result;
+		return parseByColumnSize<int>(s, size, int.TryParse);
 	}
 
 	/// <summary>
 	/// Same rules as parseStringToIntByColumnSize, for floats.
 	/// </summary>
 	public static float[] parseStringToFloatByColumnSize(string s, int size) {
+		return parseByColumnSize<float>(s, size, float.TryParse);
+	}
+
+	private static T[] parseByColumnSize<T>(string s, int size, TryParse<T> tryParse) {
 		string[] split = s.Split(':');
 		if (split.Length != size) {
 			return null;
 		}
-		float[] result = new float[size];
+		T[] result = new T[size];
 		for (int i = 0; i < size; i++) {
-			if (!float.TryParse(split[i], out result[i])) {
+			if (!tryParse(split[i], out result[i])) {
 				return null;
 			}
 		}
