@@ -181,7 +181,7 @@ public class BaseFactory : MonoBehaviour, ISpecialEffectCallback {
 		
 		if (audioFactory != null && !Level.isLevelClassic()) {
 			audioFactory.stopBGM ();
-		} else {
+		} else if (audioFactory != null) {
 			audioFactory.playBGM("Audio/ingame_0");
 		}
 

@@ -59,10 +59,9 @@ public class ConfigurableRandomPattern : IPatternDelegate
                 {
 
                     float gap = this.getGap();
-                    // The upper bound is one past the sum, so the draw can equal the last total
-                    // and then no branch matches and nothing spawns. With 2,3,3,6 and an exclusive
-                    // bound, draws of 0 to 6 give a spawn for 0 to 5 only.
-                    int randomNumber = FuncUtil.GetRandomInt(0, probabilityArraySum + 1);
+                    // The upper bound is exclusive, so with 2,3,3,6 draws of 0 to 5 each fall below
+                    // one of the running totals.
+                    int randomNumber = FuncUtil.GetRandomInt(0, probabilityArraySum);
 
                     if (randomNumber < probabilityArray[0])
                     {

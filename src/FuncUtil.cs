@@ -35,7 +35,7 @@ public class FuncUtil {
 	/// Same rules as parseStringToIntByColumnSize, for floats.
 	/// </summary>
 	public static float[] parseStringToFloatByColumnSize(string s, int size) {
-		return parseByColumnSize<float>(s, size, float.TryParse);
+		return parseByColumnSize<float>(s, size, (string text, out float value) => float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value));
 	}
 
 	private static T[] parseByColumnSize<T>(string s, int size, TryParse<T> tryParse) {

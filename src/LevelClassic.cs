@@ -334,9 +334,8 @@ public class LevelClassic : Level{
             // Run once per wave in the constructor, so each wave keeps the same random speeds for
             // the whole instance.
             double random = FuncUtil.GetRandomNumber(0.6, 1.5);
-            // The float is appended with the current culture's formatting, so a comma-decimal
-            // locale produces comma separators.
-            str += (Mathf.Round((float)(random * 100))/100);
+            // Written with a decimal point whatever the device's locale, as the patterns parse it.
+            str += (Mathf.Round((float)(random * 100))/100).ToString(System.Globalization.CultureInfo.InvariantCulture);
             if(i != 3){
                 str += ":";
             }
@@ -351,7 +350,7 @@ public class LevelClassic : Level{
         string str = string.Empty;
         for(int i=0;i<4;i++){
             double random = FuncUtil.GetRandomNumber(1.2, 1.6);
-            str += (Mathf.Round((float)(random * 100))/100);
+            str += (Mathf.Round((float)(random * 100))/100).ToString(System.Globalization.CultureInfo.InvariantCulture);
             if(i != 3){
                 str += ":";
             }
@@ -360,10 +359,9 @@ public class LevelClassic : Level{
     }
 
     /// <summary>
-    /// Hides rather than overrides the base method, so a call through a Level reference still
-    /// returns 60.
+    /// Overrides the base 60 s, so a call through a Level reference also gets the unlimited time.
     /// </summary>
-    public new virtual int getLevelTime(){
+    public override int getLevelTime(){
         return int.MaxValue;
     }
 

@@ -368,7 +368,7 @@ public class LongObjectSwipeContainerV2 : MonoBehaviour, ITapInstantPop, ITapPat
 		
 		// find the top and bottom of the bottom-most bubble of the object
 		// beyond that is out of bound
-		float bottomSegmentBottom = gameObject.transform.position.y - ScreenUtil.getDefaultObjectHeightInWorldCoordinate() * 0.5f * (0.5f + indexOfLastBubble);
+		float bottomSegmentBottom = gameObject.transform.position.y - ScreenUtil.getDefaultObjectHeightInWorldCoordinate() * 0.5f * (1 + indexOfLastBubble);
 		float bottomSegmentTop = bottomSegmentBottom + ScreenUtil.getDefaultObjectHeightInWorldCoordinate();
 
 		// on top of bottom-most bubble, pop it

@@ -200,9 +200,9 @@ public class MainMenuButtonFactory : MonoBehaviour {
 		
 		if(delay < 0)
 		{
-			// The modulo is Length-1, so frames cycle 0 to 7 and the ninth frame is never drawn.
-			loadingIndex = (loadingIndex+1)%(loadingTextures.Length-1);
-			// Frames advance every 0.1 s, so a full eight-frame loop takes about 0.8 s.
+			// Frames cycle through all nine textures.
+			loadingIndex = (loadingIndex+1)%loadingTextures.Length;
+			// Frames advance every 0.1 s, so a full nine-frame loop takes about 0.9 s.
 			delay = 0.1f;
 		}
 		

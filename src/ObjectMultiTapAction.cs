@@ -145,6 +145,11 @@ public class ObjectMultiTapAction : MonoBehaviour, ITapInstantPop, ITapPatternHe
 	/// </summary>
 	void pop() {
 
+		// an object already popped, by its taps or an earlier instant pop, is left as it is
+		if (bubbleLayer == 0) {
+			return;
+		}
+
 		// pop the bubble immediately
 		popAnimator.SetTrigger("instant_pop");
 

@@ -68,16 +68,16 @@ public abstract class IPatternDelegate {
 				
 				try {
 					// Speeds are forced negative (downward) whatever sign is written, so "0.5" and
-					// "-0.5" both give -0.5. A value that does not parse still throws, because
-					// finally does not catch.
-					val[i] = -1f * Mathf.Abs(float.Parse(split[i]));
+					// "-0.5" both give -0.5, read with a decimal point in any locale. A value that
+					// does not parse still throws, because finally does not catch.
+					val[i] = -1f * Mathf.Abs(float.Parse(split[i], System.Globalization.CultureInfo.InvariantCulture));
 				} finally {
 					
 				}
 			}
 		} else if(split.Length == 1) { //만약 1개만 쓰였다면 그 값으로 통일해준다. 
 			try {
-				float all = -1f * Mathf.Abs(float.Parse(split[0]));
+				float all = -1f * Mathf.Abs(float.Parse(split[0], System.Globalization.CultureInfo.InvariantCulture));
 				for(int i = 0; i < val.Length; i++) {
 					val[i] = all;
 				}
@@ -406,10 +406,8 @@ public class ConfigurableMultiColumnPattern : IPatternDelegate {
 			for(int col = 0; col < numberOfColumns; col ++) {
 				if(pointers[col] == null || pointers[col].isObjectOnScreen()) {
 					float gap = getGap();
-					// The draw covers 0 to sum inclusive if the upper bound is exclusive, and a
-					// draw equal to the sum matches no branch, so that column spawns nothing this
-					// frame and retries.
-					int total = FuncUtil.GetRandomInt(0, probabilityArraySum + 1);
+					// The draw covers 0 to sum - 1, so it always falls below one of the running totals.
+					int total = FuncUtil.GetRandomInt(0, probabilityArraySum);
 					
 					if(total < probabilityArray[0]) {
 						pointers[col] = columnFactory[viewPosition[col]].createSimpleObject(gap);
@@ -484,9 +482,8 @@ public class SimpleDoubleDownRandom: IPatternDelegate {
 	private float timeElapsed = 0f;
 	
 	public SimpleDoubleDownRandom(BaseFactory baseFactory, ColumnFactory[] columnFactory, Options options) : base( baseFactory, columnFactory, options) {
-		// Reads the last column's speed, so col_speed must be given or columnSpeed is null and
-		// this throws.
-		totalperiod = (float)( ScreenUtil.getPerfectGap() / - columnSpeed[columnFactory.Length-1] + 0.5 * ScreenUtil.getScreenGapHeight() ) ;
+		// Reads the last column's speed, the default one when col_speed is not given.
+		totalperiod = (float)( ScreenUtil.getPerfectGap() / - getSpeedAt(columnFactory.Length-1) + 0.5 * ScreenUtil.getScreenGapHeight() ) ;
 		offsetMultiplier = totalperiod / gap / (columnFactory.Length-1) ;
 		
 		pointers = new ITapPatternHelper[columnFactory.Length];
@@ -551,7 +548,7 @@ public class SimpleAlternatingDouble: IPatternDelegate {
 		this.leftFactory = columnFactory[0] ;
 		this.rightFactory = columnFactory[1] ;
 		
-		totalperiod = (float)( ScreenUtil.getPerfectGap() / - columnSpeed[columnFactory.Length-1] + 0.5 * ScreenUtil.getScreenGapHeight() ) ;
+		totalperiod = (float)( ScreenUtil.getPerfectGap() / - getSpeedAt(columnFactory.Length-1) + 0.5 * ScreenUtil.getScreenGapHeight() ) ;
 		offsetMultiplier = totalperiod / gap / (columnFactory.Length-1) ;
 	}
 	

@@ -148,7 +148,7 @@ public class ScreenSpecialEffectFactory : UnityEngine.MonoBehaviour {
 
 		// The callback fires 0.5 s before the current clip would end, so the game continues as the
 		// animation finishes.
-		StartCoroutine(doInstantPop(instantPopAnimator.GetCurrentAnimationClipState(0).Length-0.5f, callback));
+		StartCoroutine(doInstantPop(instantPopAnimator.GetCurrentAnimationClipState(0)[0].clip.length-0.5f, callback));
 		
 	}
 	

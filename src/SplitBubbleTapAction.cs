@@ -55,9 +55,11 @@ public class SplitBubbleTapAction : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// There is no isPoped guard here, so callers must check it first or a bubble can score twice.
+	/// A bubble already popped is left alone, so none scores twice.
 	/// </summary>
 	public void popNow() {
+		if(isPoped)
+			return;
 		baseFactory.playAudio(AudioFactory.BUBBLE_POP);
 		popAnimator.SetTrigger("pop");
 		isPoped = true;

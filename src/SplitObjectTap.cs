@@ -152,15 +152,15 @@ public class SplitObjectTap : MonoBehaviour, ITapInstantPop, ITapPatternHelper {
 		if(gameObject.transform.position.y < ScreenUtil.getScreenBottomInWorldCoordinate() - ScreenUtil.getDefaultObjectHeightInWorldCoordinate()/2) {
 		// 완전히 한 화면 밑으로 내려갔을때 isFinished가 false면 
 		// 화면 밑을 벗어난 거니까 lose life하고 score를 리셋하고 5초 후 delete함. 
-			if(!isPoped) {
-				// isFinished stops the penalty from repeating every frame during the 5 s before
-				// the object is destroyed.
-				if(!isFinished) {
+			// isFinished stops the penalty from repeating every frame during the 5 s before the
+			// object is destroyed; a popped parent is destroyed too, without the penalty.
+			if(!isFinished) {
+				if(!isPoped) {
 					baseFactory.resetComboScore();
 					baseFactory.loseLife();
-					isFinished = true;
-					Destroy(gameObject, 5f);
 				}
+				isFinished = true;
+				Destroy(gameObject, 5f);
 			}
 			
 		}
@@ -363,11 +363,12 @@ public class SplitObjectTap : MonoBehaviour, ITapInstantPop, ITapPatternHelper {
 	}
 	
 	/// <summary>
-	/// An instant pop scores the parent and then every child still alive, without the split
-	/// animation.
+	/// An instant pop scores the parent, unless it already popped, and then every child still
+	/// alive and not popped, without the split animation.
 	/// </summary>
 	private void triggerInstantPop() {
-		doPop();
+		if(!isPoped)
+			doPop();
 		
 		for(int i=0; i<numChildBubbles; i++) {
 			GameObject bubble = childBubbles[i];

@@ -395,6 +395,14 @@ public class StatusBar : MonoBehaviour
         }
     } 
     
+    void OnDestroy() {
+        // Score is a plain class and gets no destroy message of its own, so a classic run that is
+        // left without a game over keeps its best here.
+        if (Level.isLevelClassic()) {
+            score.saveHighScore();
+        }
+    }
+    
     public float getCurrentTimeLeft() {
         return timeForLevel;
     }

@@ -41,9 +41,9 @@ public class SurvivalMenuUI : MonoBehaviour
     Texture badgeNone;
     
     /// <summary>
-    /// Tile size is taken from the screen width when the object is created.
+    /// Tile size is taken from the screen width in Start.
     /// </summary>
-    float buttonLength = Screen.width * 0.2f;
+    float buttonLength;
     
     AudioFactory audioFactory;
     
@@ -66,6 +66,7 @@ public class SurvivalMenuUI : MonoBehaviour
         if (audioFactory != null) {
             audioFactory.playBGM ("Audio/main_menu_background");
         }
+        buttonLength = Screen.width * 0.2f;
         
         // Resets time scale so that animations driven by Time.deltaTime run here, even if the
         // previous scene changed it.
@@ -142,9 +143,8 @@ public class SurvivalMenuUI : MonoBehaviour
         }
         delay -= Time.deltaTime;
         if (delay < 0) {
-            // The frame advances every 0.1 s and wraps at Length - 1, so with 9 textures, indices
-            // 0–7 are shown.
-            loadingIndex = (loadingIndex+1) % (loadingTextures.Length - 1); 
+            // The frame advances every 0.1 s and wraps at Length, so all 9 textures are shown.
+            loadingIndex = (loadingIndex+1) % loadingTextures.Length; 
             delay = 0.1f;
         }
         
@@ -336,8 +336,7 @@ public class SurvivalMenuUI : MonoBehaviour
             Application.LoadLevel("MainMenu");
         }
         
-        // The left arrow is hidden on page 1 and the right arrow on page 2, so the arrows only
-        // move between pages 1 and 2.
+        // The left arrow is hidden on page 1 and the right arrow on page 3, the last.
         if (currentPage != 1) {
         if (GUI.Button(new Rect(Screen.width * 0.025f, Screen.height * 0.76f, Screen.width * 0.2f, Screen.width * 0.2f), "", leftButtonStyle)) {
                 audioFactory.playButtonPress(AudioFactory.BUTTON_CLICK);
@@ -345,7 +344,7 @@ public class SurvivalMenuUI : MonoBehaviour
             }
         }
         
-        if (currentPage != 2) {
+        if (currentPage != 3) {
             if (GUI.Button(new Rect(Screen.width * 0.75f, Screen.height * 0.76f, Screen.width * 0.2f, Screen.width * 0.2f), "", rightButtonStyle)) {
                 audioFactory.playButtonPress(AudioFactory.BUTTON_CLICK);
                 movePage = 1;

@@ -20,8 +20,9 @@ public class TextWrapUtil : MonoBehaviour {
             if (i > 0) {
                 result += " " + curr;
             }
-            // A single word wider than length is still moved whole onto its own line, never split.
-            if (rec.CalcSize(new GUIContent(result)).x > length) {
+            // Only the last line is measured. A single word wider than length is still moved whole
+            // onto its own line, never split; a first word has no line before it to leave.
+            if (i > 0 && rec.CalcSize(new GUIContent(result.Substring(result.LastIndexOf('\n') + 1))).x > length) {
                 // Removes the word but keeps the preceding space before the newline.
                 result = result.Substring(0, result.Length - curr.Length);
                 result = result + "\n" + curr;

@@ -102,10 +102,12 @@ public class GamePlayTests
 		float h = ScreenUtil.getDefaultObjectHeightInWorldCoordinate();
 		UnityPlayer.touchBegin(x, Camera.main.WorldToScreenPoint(new Vector3(0, container.transform.position.y - h, 0)).y);
 		UnityPlayer.runFrame();
-		foreach (float segment in new[] { 0.5f, 0f }) {
-			UnityPlayer.touchMove(x, Camera.main.WorldToScreenPoint(new Vector3(0, container.transform.position.y - h * segment + 0.2f, 0)).y);
+		// The finger held on the lower part of the middle segment, then on the top one.
+		foreach (float below in new[] { h * 0.85f, -0.2f }) {
+			UnityPlayer.touchMove(x, Camera.main.WorldToScreenPoint(new Vector3(0, container.transform.position.y - below, 0)).y);
 			UnityPlayer.runFrame();
 		}
+		Assert.Equal(3, baseFactory.comboScore.combo);
 		UnityPlayer.touchEnd(x, Camera.main.WorldToScreenPoint(new Vector3(0, container.transform.position.y + 0.2f, 0)).y);
 		UnityPlayer.runFrame();
 		Animator[] segments = Play.all<Animator>().Where(a => a.transform.parent == container.transform).ToArray();
@@ -178,7 +180,7 @@ public class GamePlayTests
 		Assert.NotNull(Play.gui("[instant_pop]"));
 		UnityPlayer.shake();
 		UnityPlayer.runFrame();
-		Assert.True(InGameMenuFactory.isPause);
+		Assert.Equal("pop", Play.lastTrigger(UnityPlayer.objects.First(g => g.name == "instantPopSpecialEffect")));
 		Assert.Null(Play.gui("[instant_pop]"));
 	}
 
@@ -199,9 +201,13 @@ public class GamePlayTests
 		statusBar.handleSpecialEffectDelegate(new IncreaseLifeDelegate(baseFactory));
 		Assert.Equal(4, statusBar.lifeKeeper.getLivesLeft());
 
+		// The bubbles pop half a second before the effect's clip ends.
+		UnityPlayer.objects.First(g => g.name == "instantPopSpecialEffect").GetComponent<Animator>().runtimeAnimatorController =
+			new RuntimeAnimatorController { clip = new AnimationClip { length = 2f } };
 		new InstantPopDelegate(baseFactory).onSpecialEffectTap();
+		UnityPlayer.runSeconds(1.4f);
 		Assert.True(InGameMenuFactory.isPause);
-		UnityPlayer.runSeconds(0.6f);
+		UnityPlayer.runSeconds(0.2f);
 		Assert.False(InGameMenuFactory.isPause);
 		Assert.Equal("pop", Play.lastTrigger(bubble));
 		Assert.Contains("[audio] play instant_pop", Play.output.ToString());
@@ -295,5 +301,14 @@ public class GamePlayTests
 		Play.tapGui("OK");
 		UnityPlayer.runFrame();
 		Assert.Equal("MainMenu", UnityPlayer.sceneName);
+
+		// A better run left through the pause menu keeps its best too.
+		UnityPlayer.loadScene("GamePlay");
+		Play.tapGui("Start");
+		baseFactory = Play.quiet();
+		for (int i = 0; i < 3; i++) Play.tap(Play.onScreen(baseFactory.columnFactories[i].createSimpleObject(0), 0));
+		Play.tapGui("[Pause]");
+		Play.tapGui("Main Menu");
+		Assert.Equal(3, PlayerPrefs.GetInt("highscore_bubble_poped", 0));
 	}
 }

@@ -122,6 +122,10 @@ public class LevelSelectTests
 		UnityPlayer.runSeconds(0.5f);
 		Assert.Equal(12, tiles().Count(t => t == "[locked_tile]"));
 		Assert.NotNull(Play.gui("[left_arrow]"));
+		// The third page, levels 25 to 36, is the last.
+		Play.tapGui("[right_arrow]");
+		UnityPlayer.runSeconds(0.5f);
+		Assert.Equal(12, tiles().Count(t => t == "[locked_tile]"));
 		Assert.Null(Play.gui("[right_arrow]"));
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -81,6 +82,23 @@ public class LevelRuleTests
 		statusBar.lifeKeeper.loseLife();
 		level.shouldTriggerSpecialEffect(3f, Play.one<SpecialEffectFactory>());
 		Assert.Equal(3, statusBar.lifeKeeper.getLivesLeft());
+	}
+
+	[Fact]
+	public void SpeedsReadTheSameInACommaLocale()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			Level classic = new LevelClassic();
+			for (int wave = 0; wave < 43; wave++) {
+				IPatternDelegate pattern = new RandomSimplePattern(null, new ColumnFactory[4], classic.getNextParentWrapper().getPatternOptions());
+				Assert.All(Enumerable.Range(0, 4).Select(pattern.getSpeedAt), speed => Assert.InRange(speed, -3f, -0.5f));
+			}
+			Assert.Equal(new[] { 0.5f, 1f }, FuncUtil.parseStringToFloatByColumnSize("0.5:1", 2));
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
@@ -179,6 +197,14 @@ public class ScoreAndLifeRuleTests
 		Assert.Null(FuncUtil.parseStringToFloatByColumnSize("0.1:0.2:0.3:", 4));
 	}
 
+	[Fact]
+	public void TextWrapsWhereItsLastLineGrowsTooWide()
+	{
+		// 6 pixels a letter: 60 pixels hold ten.
+		GUIStyle style = new GUIStyle { fontSize = 10 };
+		Assert.Equal("aaaa bbbb \ncccc dddd", TextWrapUtil.FormatString("aaaa bbbb cccc dddd", 60, style));
+	}
+
 	[Theory]
 	[InlineData(3, true, 1, 3, 25, 2 + 30 + 50 + 40)]
 	[InlineData(2, false, 3, 3, 9, 20)]
@@ -212,8 +238,10 @@ public class PatternRuleTests
 	{
 		Play.startLevel(4);
 		BaseFactory baseFactory = Play.quiet();
-		Options options = new Options().setKeyValPair(CPK.COL_SPEED, "1.0")
+		Options options = new Options()
 			.setKeyValPair(CPK.COL_VIEW_TYPE, types ?? "").setKeyValPair(CPK.VIEW_TYPE_PROB, types ?? "").setKeyValPair(CPK.COLUMNS, 2);
+		// The patterns given no types get no column speed either, and go at the default one.
+		if (types != null) options.setKeyValPair(CPK.COL_SPEED, "1.0");
 		IPatternDelegate pattern = PatternFactory.getPatternDelegate(code, baseFactory, baseFactory.columnFactories, options);
 		for (int frame = 0; frame < 30; frame++) {
 			pattern.Update(UnityPlayer.frameTime);

@@ -21,7 +21,16 @@ namespace UnityEngine
 		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(texture.width / 100f, texture.height / 100f, 0.2f)); } }
 	}
 
-	public class RuntimeAnimatorController : Object { }
+	/// <summary>The clip its state plays: a blank placeholder controller's clip has no keys and lasts 0 s.</summary>
+	public class RuntimeAnimatorController : Object
+	{
+		public AnimationClip clip = new AnimationClip();
+	}
+
+	public class AnimationClip : Object
+	{
+		public float length;
+	}
 
 	public class AudioClip : Object { }
 

@@ -70,7 +70,10 @@ namespace UnityEngine
 
 	public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
 
-	public struct AnimationInfo { }
+	public struct AnimationInfo
+	{
+		public AnimationClip clip;
+	}
 
 	public class Animator : Behaviour
 	{
@@ -80,10 +83,10 @@ namespace UnityEngine
 
 		public void SetTrigger(string name) { triggers.Add(name); }
 
-		/// <summary>One clip state while a controller is set.</summary>
+		/// <summary>One clip state, the controller's clip, while a controller is set.</summary>
 		public AnimationInfo[] GetCurrentAnimationClipState(int layerIndex)
 		{
-			return runtimeAnimatorController == null ? new AnimationInfo[0] : new AnimationInfo[1];
+			return runtimeAnimatorController == null ? new AnimationInfo[0] : new[] { new AnimationInfo { clip = runtimeAnimatorController.clip } };
 		}
 	}
 
