@@ -221,13 +221,13 @@ public class BaseFactory : MonoBehaviour, ISpecialEffectCallback {
 	/// Sets the same speed for every column; negative means the bubbles move downward.
 	/// </summary>
 	public void generateVelocity() {
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < NUM_COLUMN; i++) {
 			velocities[i] = -0.6f;
 		}
 	}
 
 	void createVerticalFactory() {
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < NUM_COLUMN; i++) {
 			var go = new GameObject();
 			go.name = "ColumnFactory" + i;
 			go.transform.parent = gameObject.transform;

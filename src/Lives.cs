@@ -7,7 +7,7 @@ public class Lives
 {
 	public const int MAX_LIVES = 4;
 		
-	private int lives = 4;
+	private int lives = MAX_LIVES;
 	
 	public void addLife()
 	{

@@ -205,7 +205,7 @@ public class StatusBar : MonoBehaviour
     
     public void addLifeFull() {
         // Four lives is the maximum.
-        if (!baseFactory.gameOver && lifeKeeper.getLivesLeft() < 4) {
+        if (!baseFactory.gameOver && lifeKeeper.getLivesLeft() < Lives.MAX_LIVES) {
             lifeKeeper.addLifeFull();
         }
     }
@@ -383,7 +383,7 @@ public class StatusBar : MonoBehaviour
             currentDelegate = newDelegate;
         }
         else if (newDelegate is IncreaseLifeDelegate) {
-            if (lifeKeeper.getLivesLeft() >= 4) {
+            if (lifeKeeper.getLivesLeft() >= Lives.MAX_LIVES) {
                 currentDelegate = newDelegate;
             }
             else {
