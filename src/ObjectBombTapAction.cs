@@ -136,7 +136,7 @@ public class ObjectBombTapAction : MonoBehaviour {
 		// both at a random height
 		float screenTop = ScreenUtil.getScreenTopInWorldCoordinate();
 		float screenBottom = ScreenUtil.getScreenBottomInWorldCoordinate();
-		float screenVertical = Mathf.Abs((screenTop - screenBottom));
+		float screenVertical = Mathf.Abs(screenTop - screenBottom);
 		// A heightP above 1 puts the control point above the screen. For example, bottom -5,
 		// height 10 and heightP 1.5 give y = 10.
 		float heightP = (float)FuncUtil.GetRandomNumber(0.2, 2.0);	// the multiplier to vertical screen size, if higher than 1, the bomb need to go outside the viwe
@@ -144,7 +144,7 @@ public class ObjectBombTapAction : MonoBehaviour {
 		
 		float screenLeft = ScreenUtil.getScreenLeftInWorldCoordinate();
 		float screenRight = ScreenUtil.getScreenRightInWorldCoordinate();
-		float screenHorizontal = Mathf.Abs((screenRight - screenLeft));
+		float screenHorizontal = Mathf.Abs(screenRight - screenLeft);
 		// Point2 falls in 10–45% of the width and point3 in 55–90%, so they never cross. For
 		// right-to-left runs they are generated swapped.
 		float widthP = isPoint2 ? (float)FuncUtil.GetRandomNumber(0.1, 0.45) : (float)FuncUtil.GetRandomNumber(0.55, 0.9);	// the multiplier to horizontal screen size, set less than 1 so the ball is inside the view
@@ -179,7 +179,7 @@ public class ObjectBombTapAction : MonoBehaviour {
 			passedTime += Time.deltaTime;
 
 			// move the gameobject to the correct position according to the time passed
-			float proportion = (float)passedTime / (float)DURATION;
+			float proportion = passedTime / DURATION;
 			// The index follows elapsed time, not frames. For example, 1.5 s of 3 gives index 150.
 			int vectorIndex = (int)(proportion * NUMBER_OF_VECTOR_POINTS);
 			if (vectorIndex >= 0 && vectorIndex < NUMBER_OF_VECTOR_POINTS) {

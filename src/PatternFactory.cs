@@ -66,23 +66,15 @@ public abstract class IPatternDelegate {
 		if(split.Length == val.Length) {
 			for(int i=0; i<split.Length; i++) { 
 				
-				try {
-					// Speeds are forced negative (downward) whatever sign is written, so "0.5" and
-					// "-0.5" both give -0.5, read with a decimal point in any locale. A value that
-					// does not parse still throws, because finally does not catch.
-					val[i] = -1f * Mathf.Abs(float.Parse(split[i], System.Globalization.CultureInfo.InvariantCulture));
-				} finally {
-					
-				}
+				// Speeds are forced negative (downward) whatever sign is written, so "0.5" and
+				// "-0.5" both give -0.5, read with a decimal point in any locale. A value that
+				// does not parse throws.
+				val[i] = -1f * Mathf.Abs(float.Parse(split[i], System.Globalization.CultureInfo.InvariantCulture));
 			}
 		} else if(split.Length == 1) { //만약 1개만 쓰였다면 그 값으로 통일해준다. 
-			try {
-				float all = -1f * Mathf.Abs(float.Parse(split[0], System.Globalization.CultureInfo.InvariantCulture));
-				for(int i = 0; i < val.Length; i++) {
-					val[i] = all;
-				}
-			} finally {
-				
+			float all = -1f * Mathf.Abs(float.Parse(split[0], System.Globalization.CultureInfo.InvariantCulture));
+			for(int i = 0; i < val.Length; i++) {
+				val[i] = all;
 			}
 		}
 		

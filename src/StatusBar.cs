@@ -29,7 +29,7 @@ public class StatusBar : MonoBehaviour
     public Color colorCustomRed = new Color (0.7284f, 0.28f, 0.058f);
     public Color colorCustomBlue = new Color (0.2f, 0.3f, 0.5f);
     public Color colorCustomGreen = new Color (0.38039216f, 0.7411765f, 0.2901961f);
-    public Color colorCustomBrightRed = new Color ((1f), (0.1804f), (0.2196f));
+    public Color colorCustomBrightRed = new Color (1f, 0.1804f, 0.2196f);
     
     float timerWidth;
     float timerHeight;
@@ -53,11 +53,11 @@ public class StatusBar : MonoBehaviour
     void Start() 
     {
         // The scene needs objects tagged "BaseFactory" and "ComboBox", or these lookups throw.
-        baseFactory = (GameObject.FindGameObjectWithTag("BaseFactory")).GetComponent<BaseFactory>();
+        baseFactory = GameObject.FindGameObjectWithTag("BaseFactory").GetComponent<BaseFactory>();
         inGameMenuFactory = this.gameObject.GetComponent<InGameMenuFactory>();
         
         lifeKeeper = new Lives();
-        score = new Score((GameObject.FindGameObjectWithTag("ComboBox")).GetComponent<ComboScore>());
+        score = new Score(GameObject.FindGameObjectWithTag("ComboBox").GetComponent<ComboScore>());
         
         scoreStyle.font = (Font)Resources.Load ("Fonts/BlitzkriegNF");
         scoreStyle.alignment = TextAnchor.MiddleCenter;
