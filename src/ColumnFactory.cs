@@ -42,8 +42,8 @@ public class ColumnFactory : MonoBehaviour {
 	/// </summary>
 	private Vector3 addGap(float gap) {
 		Vector3 pos = gameObject.transform.position;
-		float ZERO = Camera.main.ScreenToWorldPoint (new Vector3 (0, Screen.height * (1 + gap), 0)).y;
-		pos.y = ZERO + ScreenUtil.getDefaultObjectWidthInWorldCoordinate()/2;
+		float gapTopY = Camera.main.ScreenToWorldPoint (new Vector3 (0, Screen.height * (1 + gap), 0)).y;
+		pos.y = gapTopY + ScreenUtil.getDefaultObjectWidthInWorldCoordinate()/2;
 		return pos;
 	}
 

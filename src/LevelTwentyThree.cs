@@ -52,11 +52,11 @@ public class LevelTwentyThree : Level {
 		string data = string.Empty;
 		for (int i = 0; i < 4; i++)
 		{
-			double randomPosition = FuncUtil.GetRandomNumber(0.6, 1.5);
+			double randomSpeed = FuncUtil.GetRandomNumber(0.6, 1.5);
 			// Rounding x*100 and then dividing by 100 keeps two decimals, so 1.2345 becomes 123
 			// and then 1.23. The float is turned into text using the current culture, so a comma
 			// locale would print "1,23".
-			data += Mathf.Round((float)(randomPosition * 100))/100f;
+			data += Mathf.Round((float)(randomSpeed * 100))/100f;
 			// This check leaves out the trailing colon after the fourth value, so the string
 			// always has exactly three separators.
 			if (i != 3) data += ":";

@@ -240,7 +240,7 @@ public class LongObjectSwipeContainerV2 : MonoBehaviour, ITapInstantPop, ITapPat
 
 		isPressed = true;
 		// Returns -1 unless the touch is in this column and inside the lowest unpopped segment.
-		int indexOfBubble = isBottomBubblePressed(e.Touch.Position.x, e.Touch.Position.y);
+		int indexOfBubble = getPressedBottomBubbleIndex(e.Touch.Position.x, e.Touch.Position.y);
 		if (indexOfBubble >= 0) {
 
 			currentX = e.Touch.Position.x;
@@ -324,7 +324,7 @@ public class LongObjectSwipeContainerV2 : MonoBehaviour, ITapInstantPop, ITapPat
 
 	// if bottom bubble is pressed, return the index of the bottom bubble,
 	// else return -1 (no bubble to pop)
-	int isBottomBubblePressed(float x, float y) {
+	int getPressedBottomBubbleIndex(float x, float y) {
 
 		// this is no need to do anything if the finger is not pressed at a valid x position,
 		// or there is nothing left to pop

@@ -27,7 +27,7 @@ public class ObjectBombTapAction : MonoBehaviour {
 	Vector3[] positionPoints;
 
 	// to control which side the bomb rotates towards (CCW or CW)
-	bool isLeftOrRight = true;
+	bool isStartingLeft = true;
 	
 	// to control the rotatioin speed
 	float multiplier = 10;
@@ -57,13 +57,13 @@ public class ObjectBombTapAction : MonoBehaviour {
 		// both.
 		int startLeftOrRight = FuncUtil.GetRandomInt(1, 3);
 		if (startLeftOrRight == 1) {
-			isLeftOrRight = true;
+			isStartingLeft = true;
 			startPos = generateStartEndPoint(true);
 			endPos = generateStartEndPoint(false);
 			point2 = generatePoint2Point3(true);
 			point3 = generatePoint2Point3(false);
 		} else {
-			isLeftOrRight = false;
+			isStartingLeft = false;
 			startPos = generateStartEndPoint(false);
 			endPos = generateStartEndPoint(true);
 			point2 = generatePoint2Point3(false);
@@ -186,7 +186,7 @@ public class ObjectBombTapAction : MonoBehaviour {
 				gameObject.transform.position = positionPoints[vectorIndex];
 			}
 
-			if (isLeftOrRight) {
+			if (isStartingLeft) {
 				// Rotates 10 degrees per frame, so the spin speed rises with the frame rate.
 				transform.Rotate(0, 0, -1 * multiplier);
 			} else {

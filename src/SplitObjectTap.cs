@@ -68,7 +68,7 @@ public class SplitObjectTap : MonoBehaviour, ITapInstantPop, ITapPatternHelper {
 		
 		col.isTrigger = true;
 		// Children are created after the collider is set up, and they get no collider until their
-		// resize finishes (see addScript).
+		// resize finishes (see addCollider).
 		createInnerSplitBubbles();
 		
 	}
@@ -211,7 +211,7 @@ public class SplitObjectTap : MonoBehaviour, ITapInstantPop, ITapPatternHelper {
 				// isResizing is cleared as soon as any one child is done.
 				if(scale.x >= 1 && scale.y >= 1) {
 					isResizing = false;
-					addScript(childBubbles[i]);
+					addCollider(childBubbles[i]);
 				}
 				
 				childBubbles[i].transform.localScale = scale;
@@ -313,7 +313,7 @@ public class SplitObjectTap : MonoBehaviour, ITapInstantPop, ITapPatternHelper {
 		}
 	}
 	
-	private void addScript(GameObject gameObj) {
+	private void addCollider(GameObject gameObj) {
 		BoxCollider col = gameObj.AddComponent<BoxCollider>();
 		ScreenUtil.setBoxcolliderSize(col);
 	}

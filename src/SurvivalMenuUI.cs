@@ -208,23 +208,23 @@ public class SurvivalMenuUI : MonoBehaviour
         int mag = (int)Mathf.Log10(num);
         
         float of_height_factor = buttonLength * 0.45f;
-        float of_width_falactor = 0f;
+        float of_width_factor = 0f;
         // The first pass measures the number's total width. Each digit adds its ratio times the
         // height, and each gap adds 10% of the height. For example, "12" is (0.431 + 0.81 + 0.1) ×
         // h = 1.341h.
         for (int i = mag; i >= 0; i --) {
             int n = num % 10;
             
-            of_width_falactor += text_ratio[n] * of_height_factor;
+            of_width_factor += text_ratio[n] * of_height_factor;
             if (i != 0) {
-                of_width_falactor += of_height_factor * 0.1f;
+                of_width_factor += of_height_factor * 0.1f;
             }
             num = num / 10;
         }
         
         // This is the right edge of the number centred on the tile, i.e. x + (buttonLength +
         // width) / 2. Digits are placed from it leftward, starting with the least significant.
-        float NumStartX = x + buttonLength - (buttonLength - of_width_falactor) / 2;
+        float NumStartX = x + buttonLength - (buttonLength - of_width_factor) / 2;
         float NumStartY = y + (buttonLength - of_height_factor) / 2;
         
         float currentX = 0;
